@@ -103,7 +103,8 @@ public class Game {
 	public void Frame (params string[] keys) {
 		Input.before = Input.held;
 		Input.held = new HashSet<string>(keys);
-		List<MonoBehaviour> scripts = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+		List<Component> components = objects.SelectMany(o => o.components).ToList();
+		List<MonoBehaviour> scripts = components.OfType<MonoBehaviour>().ToList();
 		if (!started)
 			foreach (MonoBehaviour script in scripts)
 				Call(script, "Start");
@@ -112,7 +113,7 @@ public class Game {
 			Call(script, "Update");
 		// Any other collider within half a unit on both axes touches a script's trigger.
 		foreach (MonoBehaviour script in scripts)
-			foreach (Collider2D other in objects.SelectMany(o => o.components).OfType<Collider2D>())
+			foreach (Collider2D other in components.OfType<Collider2D>())
 				if (other.gameObject != script.gameObject
 					&& Mathf.Abs(other.transform.position.x - script.transform.position.x) < 0.5f
 					&& Mathf.Abs(other.transform.position.y - script.transform.position.y) < 0.5f)
