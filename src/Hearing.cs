@@ -20,7 +20,7 @@ public class Hearing : MonoBehaviour {
 			// follows frame rate, not time.
 			if(cont2 == 10)
 			{
-				transform.Translate(Vector3.right * (float) cont * 0.1f);
+				transform.Translate(Vector3.right * cont * 0.1f);
 				cont *= -1;
 				cont2 = 0;
 			}

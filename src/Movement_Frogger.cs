@@ -83,7 +83,7 @@ public class Movement_Frogger : MonoBehaviour {
 			return;
         else if (room[y + y_walk, x + x_walk] > 2)
         {
-            transform.Translate((float)x_walk, (float)y_walk, 0);
+            transform.Translate(x_walk, y_walk, 0);
             bounce = true;
             lastx = x_walk;
             lasty = y_walk;
@@ -97,7 +97,7 @@ public class Movement_Frogger : MonoBehaviour {
         }
 		x += x_walk;
 		y += y_walk;
-		transform.Translate ((float)x_walk, (float)y_walk, 0);
+		transform.Translate (x_walk, y_walk, 0);
 		// Reaching the 0 cell ends the level.
 		if (room[y,x] == 0)
 		Application.LoadLevel("level2");
