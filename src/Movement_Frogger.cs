@@ -13,7 +13,7 @@ public class Movement_Frogger : MonoBehaviour {
 	private int y = 7;
 
 	private bool bounce = false;
-	private int useless_counter = 0;
+	private int bounce_frames = 0;
 
 	//(0,0) exit to next level
 	//7 zappers means to fetch the zapper gameObject with the located name
@@ -46,8 +46,8 @@ public class Movement_Frogger : MonoBehaviour {
         {
             Debug.Log(lasty);
             transform.Translate(-0.1f * lastx, -0.1f * lasty, 0);
-            useless_counter++;
-            if (useless_counter >= 10)
+            bounce_frames++;
+            if (bounce_frames >= 10)
             {
                 bounce = false;
             }
@@ -91,7 +91,7 @@ public class Movement_Frogger : MonoBehaviour {
             // in the grid needs a matching child under zappers.
             zapper = zappers.Find("" + room[y + y_walk, x + x_walk]).gameObject;
             zapper.SetActive(true);
-            useless_counter = 0;
+            bounce_frames = 0;
             zapper.renderer.material.color = new Color(255f, 255f, 255f, 255f);
             return;
         }

@@ -57,10 +57,10 @@ public class Volume : MonoBehaviour {
          }
 
      foreach (Transform disc in baloons.transform){
-        float sin = disc.transform.localScale[0];
+        float sign = disc.transform.localScale[0];
         // Keeps each balloon's horizontal flip while rescaling.
-        sin = sin<0f?-1:1;
-         disc.transform.localScale =  new Vector3(sin * (volume + 0.01f)/40 , volume/40, 0f);
+        sign = sign<0f?-1:1;
+         disc.transform.localScale =  new Vector3(sign * (volume + 0.01f)/40 , volume/40, 0f);
      }
         ar_left.localScale = new Vector3 (volume < 50f ? 0f: (volume -50f)/40, (volume-50f)/40, 0f);
         ar_right.localScale = new Vector3 (volume > 50f ? 0 : (50f-volume)/40, (50f-volume)/40, 0f);
