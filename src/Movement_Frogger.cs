@@ -59,7 +59,7 @@ public class Movement_Frogger : MonoBehaviour {
 	
 		foreach(Transform zap in zappers)
 		{
-			// Alpha drops by 10 per frame, so a lit zapper goes invisible on the very next frame.
+			// Alpha drops by 10 per frame, so a lit zapper, set to 255, goes invisible 26 frames later.
 			calpha = zap.gameObject.renderer.material.color.a;
 			if (calpha > 0)
 				zap.gameObject.renderer.material.color = new Color(255f,255f,255f, calpha - 10f);

@@ -31,7 +31,7 @@ public class Volume : MonoBehaviour {
         float zerocheck = Mathf.Abs(volume - 50f);
 
         // Away from 50 the step is 200/distance, so moves near the middle are large; at exactly 50
-        // it jumps by 40 either way, or 50 with no key held.
+        // it jumps by 50, plus or minus 40 while a key is held.
         volume += zerocheck == 0f ? 50 + mod*40 : mod * 200 / zerocheck;
         if (volume < 0f)
             volume = 0f;
